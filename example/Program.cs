@@ -1,5 +1,5 @@
-// The start: it does the engine's part. It builds the game's scene in code, holds the keys and
-// buttons named on the command line (D W Fire) and runs 190 s of game time at 50 frames a second.
+// The start, doing the engine's part: it builds the scene, holds the keys and buttons named on
+// the command line (D W Fire) and runs 190 s of game time at 50 frames a second.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -9,16 +9,16 @@ Engine.held.UnionWith (args);
 Scene.Build ();
 var player = PlayerHealth.instance;
 var boss = GameObject.Find ("Spawner").GetComponent<Spawner> ().boss;
-var shots = Manager.instance.playerBulletPooler;
-var text = Manager.instance.endGameText;
+var game = Manager.instance;
 for (int frame = 1; frame <= 190 * 50; frame++)
 {
 	Engine.Frame (0.02f);
 	if (frame % 500 == 0)
 	{
 		var p = player.transform.position;
+		int shots = game.playerBulletPooler.pooledObjects.Count (o => o.activeSelf);
 		int enemies = Engine.objects.Count (g => g.name == "Enemy" && g.activeInHierarchy);
-		Console.WriteLine ($"{Time.time:0} s  player ({p.x:0.##}, {p.y:0.##})  health {player.health}  shots {shots.pooledObjects.Count (o => o.activeSelf)}  enemies {enemies}  boss {boss.activeSelf}  text \"{text.text.Replace ('\n', ' ')}\"");
+		Console.WriteLine ($"{Time.time:0} s  player ({p.x:0.##}, {p.y:0.##})  health {player.health}  shots {shots}  enemies {enemies}  boss {boss.activeSelf}  text \"{game.endGameText.text.Replace ('\n', ' ')}\"");
 	}
 }
 
@@ -77,7 +77,6 @@ public static class Scene
 
 		var player = Make ("Player");
 		player.tag = "Player";
-		player.transform.position = new Vector3 (-15, 0);
 		var health = player.AddComponent<PlayerHealth> ();
 		health.healthSlider = ui.AddComponent<Slider> ();
 		health.playerHitClip = new AudioClip ();
@@ -91,6 +90,7 @@ public static class Scene
 		shooting.myAudioSource = player.AddComponent<AudioSource> ();
 		player.AddComponent<Collider2D> ();
 		Make ("Badge", player.transform).AddComponent<UI_NonRotate> ();
+		player.transform.position = new Vector3 (-15, 0);
 
 		var spawner = Make ("Spawner").AddComponent<Spawner> ();
 		spawner.enemyPrefabs = new[] { Mover ("Enemy", -3, false) };

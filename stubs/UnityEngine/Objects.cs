@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine, not Unity: objects, components and the transform hierarchy,
-// written from what the game's scripts call.
+// Stand-in for the Unity engine, not Unity: objects, components and transforms the scripts call.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -62,7 +61,7 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		public string tag = "Untagged";
+		public string tag;
 		internal bool self = true;
 		internal readonly List<Component> components = new ();
 
@@ -115,18 +114,7 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		bool on = true;
-
-		public bool enabled
-		{
-			get => on;
-			set
-			{
-				if (on != value && gameObject.activeInHierarchy)
-					Engine.Send (this, value ? "OnEnable" : "OnDisable");
-				on = value;
-			}
-		}
+		public bool enabled = true;
 	}
 
 	public class MonoBehaviour : Behaviour
