@@ -26,7 +26,7 @@ public class HealthPickup : MonoBehaviour
 				// At full health the kit stays in place rather than being used up.
 				if (playerHealth.health < playerHealth.maxHealth) 
 				{
-					playerHealth.health = Mathf.Clamp (playerHealth.health + healthValue, 0f, 100f);
+					playerHealth.health = Mathf.Clamp (playerHealth.health + healthValue, 0f, playerHealth.maxHealth);
 					// Unparented first so the sound survives this object's destruction.
 					pickupSound.SetParent (null);
 					pickupSound.gameObject.SetActive (true);

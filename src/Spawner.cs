@@ -26,6 +26,7 @@ public class Spawner : MonoBehaviour
     {
         // Set spawn location
         spawnPosX = Camera.main.ViewportToWorldPoint(new Vector3 (1f, 0f, 0f)).x + 8;
+        bossSpawned = false;
     }
 
     // Update is called once per frame
@@ -46,7 +47,7 @@ public class Spawner : MonoBehaviour
             Spawn();
         }
         // To spawn the boss
-        if (Time.time > timeUntilBoss && !bossSpawned) {
+        if (Time.timeSinceLevelLoad > timeUntilBoss && !bossSpawned) {
             bossSpawned = true;
             boss.SetActive(true);
             // Disabling stops Update, so no more spawns happen after the boss appears, although

@@ -16,7 +16,7 @@ public class Jobs
 	public Jobs ()
 	{
 		Engine.Reset ();
-		(Manager.activeHealthKits, Spawner.activeEnemies, Spawner.bossSpawned) = (0, 0, false);
+		(Manager.activeHealthKits, Spawner.activeEnemies) = (0, 0);
 		Scene.Build ();
 		(manager, health) = (Manager.instance, PlayerHealth.instance);
 		player = health.transform;
@@ -126,11 +126,18 @@ public class Jobs
 		Assert.Equal (enemies, Active ("Enemy").Length);
 		Run (0.2f);
 		Assert.Equal (enemies + 1, Active ("Enemy").Length);
-		spawner.timeUntilBoss = Time.time + 1;
-		Run (0.9f);
-		Assert.False (spawner.boss.activeSelf);
-		Run (0.2f);
-		Assert.True (spawner.boss.activeSelf && Spawner.bossSpawned && !spawner.enabled);
+		for (int round = 1; round <= 2; round++)
+		{
+			spawner.timeUntilBoss = Time.timeSinceLevelLoad + 1;
+			Run (0.9f);
+			Assert.False (spawner.boss.activeSelf);
+			Run (0.2f);
+			Assert.True (spawner.boss.activeSelf && Spawner.bossSpawned && !spawner.enabled);
+			manager.Invoke ("ReturnToMenu", 0f);
+			Run (0.02f);
+			Scene.Build ();
+			spawner = Spawner;
+		}
 	}
 
 	[Fact]

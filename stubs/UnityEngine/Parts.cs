@@ -63,6 +63,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float time => (float)Engine.time;
+		public static float timeSinceLevelLoad => (float)(Engine.time - Engine.levelStart);
 		public static float deltaTime => Engine.delta;
 	}
 
@@ -175,6 +176,7 @@ namespace UnityEngine.SceneManagement
 		public static void LoadScene (int sceneBuildIndex)
 		{
 			Engine.loadedScene = sceneBuildIndex;
+			Engine.levelStart = Engine.time;
 			Engine.Unload ();
 		}
 	}
