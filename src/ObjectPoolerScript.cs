@@ -21,7 +21,7 @@ public class ObjectPoolerScript : MonoBehaviour {
 	void Start () {
 		pooledObjects = new List<GameObject>();
 		for (int i = 0; i < pooledAmount; i++) {
-			GameObject obj = (GameObject)Instantiate(pooledObject);
+			GameObject obj = Instantiate(pooledObject);
 			obj.SetActive(false);
 			pooledObjects.Add(obj);
 			obj.transform.parent = transform;
@@ -44,7 +44,7 @@ public class ObjectPoolerScript : MonoBehaviour {
 		
 		if (willGrow) 
 		{
-			GameObject obj = (GameObject)Instantiate(pooledObject);
+			GameObject obj = Instantiate(pooledObject);
 			obj.transform.parent = transform;
 			pooledObjects.Add(obj);
 			return obj;

@@ -18,7 +18,7 @@ public class PixelBoy : MonoBehaviour {
 
 	void Update ()
 	{
-		float aspectRatio = (float)Camera.main.pixelWidth / (float)Camera.main.pixelHeight;
+		float aspectRatio = (float)Camera.main.pixelWidth / Camera.main.pixelHeight;
 		// Width follows the screen aspect: h 64 at 16:9 gives w 114.
 		w = Mathf.RoundToInt (h * aspectRatio);
 	}

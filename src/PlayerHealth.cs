@@ -28,7 +28,7 @@ public class PlayerHealth : MonoBehaviour
 				Destroy (gameObject);
 			}
 
-			myAudioSource = GetComponent<AudioSource> () as AudioSource;
+			myAudioSource = GetComponent<AudioSource> ();
 			// The starting health set in the inspector becomes the maximum.
 			maxHealth = health;
 		}

@@ -39,7 +39,7 @@ public class Jobs
 	{
 		var log = new StringWriter ();
 		System.Console.SetOut (log);
-		var copies = new[] { manager.gameObject, player.gameObject }.Select (g => (GameObject)GameObject.Instantiate (g)).ToList ();
+		var copies = new[] { manager.gameObject, player.gameObject }.Select (GameObject.Instantiate).ToList ();
 		Run (0.02f);
 		Assert.Same (manager, Manager.instance);
 		Assert.Same (health, PlayerHealth.instance);
@@ -106,7 +106,7 @@ public class Jobs
 			Run (1);
 			Assert.Equal (x + shot.GetComponent<moverBasic> ().speed.x, shot.transform.position.x, 3);
 		}
-		var enemy = (GameObject)GameObject.Instantiate (Spawner.enemyPrefabs[0]);
+		var enemy = GameObject.Instantiate (Spawner.enemyPrefabs[0]);
 		Run (1);
 		Assert.Equal (enemy.GetComponent<moverBasic> ().speed.x, enemy.transform.position.x, 3);
 	}

@@ -15,7 +15,7 @@ namespace UnityEngine
 		public static bool operator != (Object a, Object b) => !(a == b);
 		public static implicit operator bool (Object o) => o != null;
 
-		public static Object Instantiate (Object original) => original is GameObject g ? Instantiate (g, g.transform.position, g.transform.rotation) : null;
+		public static T Instantiate<T> (T original) where T : Object => original is GameObject g ? (T)Instantiate (g, g.transform.position, g.transform.rotation) : null;
 
 		// Copies the hierarchy, then points the scripts' fields that name a part of it at the copy.
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
