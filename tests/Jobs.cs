@@ -133,7 +133,7 @@ public class Jobs
 			Assert.False (spawner.boss.activeSelf);
 			Run (0.2f);
 			Assert.True (spawner.boss.activeSelf && Spawner.bossSpawned && !spawner.enabled);
-			manager.Invoke ("ReturnToMenu", 0f);
+			Manager.instance.Invoke ("ReturnToMenu", 0f);
 			Run (0.02f);
 			Scene.Build ();
 			spawner = Spawner;
